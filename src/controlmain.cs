@@ -91,7 +91,7 @@ public class controlmain : MonoBehaviour {
                                 // position.
                                 if (lastSpeed < Input.GetTouch(i).position.x)
                                 {
-                                    if (GameObject.Find("traf_police").transform.position.x > initx - 8)
+                                    if (GameObject.Find("traf_police").transform.position.x - (selectCar.selected != 0 ? 0.15f : 0.1f) >= initx - 8)
                                     {
                                         float speed = -0.1f;
                                         // Cars 1 and 2 steer 1.5 times faster than car 0 (0.15
@@ -132,7 +132,7 @@ public class controlmain : MonoBehaviour {
                                 }
                                 else if (lastSpeed > Input.GetTouch(i).position.x)
                                 {
-                                    if (GameObject.Find("traf_police").transform.position.x < initx + 8)
+                                    if (GameObject.Find("traf_police").transform.position.x + (selectCar.selected != 0 ? 0.15f : 0.1f) <= initx + 8)
                                     {
                                         float speed = 0.1f;
                                         if (selectCar.selected != 0)
