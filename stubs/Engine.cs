@@ -191,19 +191,15 @@ namespace UnityEngine
 
         static bool Overlap(GameObject a, GameObject b, out Vector3 point)
         {
-            float[] mid = new float[3];
-            float[] pa = { a.transform.position.x, a.transform.position.y, a.transform.position.z };
-            float[] pb = { b.transform.position.x, b.transform.position.y, b.transform.position.z };
-            float[] sa = { a.box.Value.x, a.box.Value.y, a.box.Value.z };
-            float[] sb = { b.box.Value.x, b.box.Value.y, b.box.Value.z };
+            Vector3 pa = a.transform.position, pb = b.transform.position, sa = a.box.Value, sb = b.box.Value;
             bool overlap = true;
-            for (int k = 0; k < 3; k++)
+            float Middle(float p, float s, float q, float t)
             {
-                float low = Math.Max(pa[k] - sa[k] / 2, pb[k] - sb[k] / 2), high = Math.Min(pa[k] + sa[k] / 2, pb[k] + sb[k] / 2);
+                float low = Math.Max(p - s / 2, q - t / 2), high = Math.Min(p + s / 2, q + t / 2);
                 overlap &= low < high;
-                mid[k] = (low + high) / 2;
+                return (low + high) / 2;
             }
-            point = new Vector3(mid[0], mid[1], mid[2]);
+            point = new Vector3(Middle(pa.x, sa.x, pb.x, sb.x), Middle(pa.y, sa.y, pb.y, sb.y), Middle(pa.z, sa.z, pb.z, sb.z));
             return overlap;
         }
 
