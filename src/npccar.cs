@@ -123,12 +123,12 @@ public class npccar : MonoBehaviour {
         {
             collision++;
         }
-        // Only the first 10 collider names are recorded; after that, further hits are no longer
+        // Only the first 10 hits record this car's name; after that, further hits are no longer
         // stored.
         if (flag < 9)
         {
             flag++;
-            collisionCar[flag] = collisionname;
+            collisionCar[flag] = gameObject.name;
         }
 
         firep.firelocal = contact.point;

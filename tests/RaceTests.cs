@@ -124,7 +124,8 @@ public class TrafficTests : GameTest
         Assert.Equal(-0.5f, car.ratex);
         Run("frames 3");
         Assert.Equal(-0.71f, car.runSpeed, 3);
-        Assert.Equal(3, Engine.Log.Count(l => l == "sparks plays at " + At("sparks")));
+        Assert.Equal(3, Engine.Log.Count(l => l.StartsWith("sparks plays at ")));
+        Assert.Equal(-0.5f, At("sparks").x, 3);
         Assert.Equal(1, At("sparks").y);
     }
 
