@@ -4,7 +4,7 @@ using UnityEngine.SocialPlatforms;
 	public class UIMenu : MonoBehaviour {
 
 		private string info=string.Empty;
-		public static int eclipse =60;
+		public static int countdown =60;
         int nomorecoins;
 
         float w;
@@ -114,9 +114,9 @@ using UnityEngine.SocialPlatforms;
 				
                 Application.LoadLevelAdditive("city3");
                
-                // Setting eclipse above zero enables driving and collisions in move, npccar and
+                // Setting countdown above zero enables driving and collisions in move, npccar and
                 // controlmain.
-                eclipse = 60;
+                countdown = 60;
             }
         }
     }

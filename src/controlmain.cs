@@ -40,7 +40,7 @@ public class controlmain : MonoBehaviour {
         // Every frame, movement and dx are reset and then rebuilt from the current touches.
         for (int i = 0; i < Input.touchCount; i++)
         {
-            if (UIMenu.eclipse > 0)
+            if (UIMenu.countdown > 0)
             {
                 // Boost pad: the 150*rx square just to the right of the left corner at the bottom
                 // of the screen; the same area labs draws the gear texture over.
@@ -69,7 +69,7 @@ public class controlmain : MonoBehaviour {
                 }
             }
 
-            if (UIMenu.eclipse > 0)
+            if (UIMenu.countdown > 0)
             {
                 // Steering pad: the 150*rx square second from the right at the bottom; labs draws
                 // the pans texture there.

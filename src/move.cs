@@ -14,7 +14,7 @@ public class move : MonoBehaviour {
 
         // Forward motion happens only when the race is enabled and racingUI.delay is zero;
         // otherwise moves is cleared until controlmain sets it again next frame.
-        if ((UIMenu.eclipse > 0 ) && (racingUI.delay==0))
+        if ((UIMenu.countdown > 0 ) && (racingUI.delay==0))
         {
 
             transform.Translate(new Vector3(0, 0, moves));

@@ -35,7 +35,7 @@ public class npccar : MonoBehaviour {
 
         // Resets the rotation every frame so that collisions cannot tip the car over.
         transform.rotation= Quaternion.Euler(0,0,1);
-        if (UIMenu.eclipse > 0)
+        if (UIMenu.countdown > 0)
         {
             transform.Translate(new Vector3(ratex,0, runSpeed));
         }
@@ -50,7 +50,7 @@ public class npccar : MonoBehaviour {
         {
             transform.position = new Vector3(-6f, 0, transform.position.z);
         }
-        if (UIMenu.eclipse > 0)
+        if (UIMenu.countdown > 0)
         {
             // After a collision knocks runSpeed to -0.8, the car recovers by 0.03 per frame, about
             // 44 frames back to 0.5.
@@ -63,7 +63,7 @@ public class npccar : MonoBehaviour {
         {
             runSpeed = 0.5f;
         }
-        if (UIMenu.eclipse > 0)
+        if (UIMenu.countdown > 0)
         {
             // Once past z = 200, the car moves back 230 and re-enters in a fixed lane picked by
             // name: veh1 at x = 0, veh3 at x = 5, all others at x = -5.
@@ -92,7 +92,7 @@ public class npccar : MonoBehaviour {
     void OnCollisionEnter(Collision collisionInfo)
     {
 
-        if (UIMenu.eclipse <= 0)
+        if (UIMenu.countdown <= 0)
         {
             return;
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Run HUD: shows a countdown while UIMenu.eclipse is above zero, then a results panel with restart
+/// Run HUD: shows a countdown while UIMenu.countdown is above zero, then a results panel with restart
 /// and menu buttons.
 /// </summary>
 public class racingUI : MonoBehaviour {
@@ -53,14 +53,14 @@ public class racingUI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// eclipse drops by one only when loop is 0, so once every 40 frames; at 60 fps that is
+		// countdown drops by one only when loop is 0, so once every 40 frames; at 60 fps that is
 		// about one step per second.
-		if (UIMenu.eclipse > 0 && loop == 0) {
-			UIMenu.eclipse--;
+		if (UIMenu.countdown > 0 && loop == 0) {
+			UIMenu.countdown--;
 		}
 		// Plays the time warning once when the countdown reaches 10; timeover stays 1 for the rest
 		// of the run.
-		if (timeover == 0 && UIMenu.eclipse == 10) {
+		if (timeover == 0 && UIMenu.countdown == 10) {
 			timeover = 1;
 			Soundtime.Play();
 		}
@@ -77,7 +77,7 @@ public class racingUI : MonoBehaviour {
 			delay = 0;
 
 		// Texturel and Texture are shown only while the countdown runs and no load is pending.
-		if (UIMenu.eclipse > 0 && delay == 0) {
+		if (UIMenu.countdown > 0 && delay == 0) {
 			left.SetActive(true);
 			right.SetActive(true);
 		} else {
@@ -89,21 +89,21 @@ public class racingUI : MonoBehaviour {
 
 	void OnGUI () {
 
-		if (UIMenu.eclipse > 0 && delay == 0) {
+		if (UIMenu.countdown > 0 && delay == 0) {
 			GUI.DrawTexture(new Rect (10, 10, 70, 70), time);
 			GUI.Button(new Rect (80, 30, 40, 40), "00 : ",style);
 			// Two-digit values are drawn as they are; values under 10 get a separate leading "0"
 			// drawn just left of them.
-			if (UIMenu.eclipse >= 10) {
-				GUI.Button(new Rect (120, 30, 40, 40), "  " + UIMenu.eclipse,style);
+			if (UIMenu.countdown >= 10) {
+				GUI.Button(new Rect (120, 30, 40, 40), "  " + UIMenu.countdown,style);
 			} else {
-				GUI.Button(new Rect (126, 30, 40, 40), "  " + UIMenu.eclipse,style);
+				GUI.Button(new Rect (126, 30, 40, 40), "  " + UIMenu.countdown,style);
 				GUI.Button(new Rect (116, 30, 40, 40), "0",style);
 			}
 		}
 
 
-		if (UIMenu.eclipse <= 0 || delay != 0) {
+		if (UIMenu.countdown <= 0 || delay != 0) {
 			GUI.Button(new Rect (w/2 - w*3/8,h/2 - h*3/8,w*3/4,h*3/5),"       ");
 			style.fontSize = 30;
 
@@ -131,7 +131,7 @@ public class racingUI : MonoBehaviour {
 		}
 		
 		
-		if (UIMenu.eclipse <= 0 || delay != 0) {
+		if (UIMenu.countdown <= 0 || delay != 0) {
 			// The transparent button takes the click while the labelled button below it only draws
 			// the text; delay == 0 stops a second award while a load is pending.
 			if (GUI.Button (new Rect (w - 300, h * 5 / 6, 240, 80), "       ",style) && delay == 0) {
@@ -154,7 +154,7 @@ public class racingUI : MonoBehaviour {
 				Application.LoadLevelAdditive("city3");
 				delay = 1;
 				// Resets the countdown to 60 before the next run.
-				UIMenu.eclipse = 60;
+				UIMenu.countdown = 60;
 			}
 			GUI.Button(new Rect (w - 300, h * 5 / 6, 240, 80), "Restart",style);
 			if (GUI.Button (new Rect (60, h * 5 / 6, 240, 80), "       ",style) && delay == 0) {
@@ -167,7 +167,7 @@ public class racingUI : MonoBehaviour {
 				}
 				Application.LoadLevel ("menu");
 				delay = 1;
-				UIMenu.eclipse = 60;
+				UIMenu.countdown = 60;
 			}
 			GUI.Button(new Rect (60, h * 5 / 6, 240, 80), "Menu",style);
 		}
