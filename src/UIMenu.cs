@@ -98,9 +98,9 @@ using UnityEngine.SocialPlatforms;
             // starts the race.
             if (uplock >= selectCar.selected)
             {
-                // click.rand picks night (0) or day (1) as the base scene; city2 and city3 are
+                // click.daytime picks night (0) or day (1) as the base scene; city2 and city3 are
                 // always loaded on top of it.
-                if (click.rand == 0)
+                if (click.daytime == 0)
                 {
 					 Application.LoadLevel("nightcity1");
 					

@@ -4,26 +4,26 @@ using UnityEngine.SocialPlatforms;
 public class click : MonoBehaviour
 {
     public AudioSource AS;
-    private Texture2D menu;
+    private Texture2D button;
     private Texture2D but;
-    public static int rand;
+    public static int daytime;
     
-    private float initX=275;
-    private float initX0 = 275;
-    private float initX1 = 275;
+    private float nightX=275;
+    private float dayX = 275;
+    private float tipsX = 275;
     float w;
     float h;
     // Use this for initialization
     void Start()
     {
-		menu= (Texture2D)Resources.Load("button");
+		button= (Texture2D)Resources.Load("button");
 		but = (Texture2D)Resources.Load("but");
 		 
        w = Screen.width;
        h = Screen.height;
-       initX = 275;
-       initX0 = 275;
-       initX1 = 275;
+       nightX = 275;
+       dayX = 275;
+       tipsX = 275;
        
 
     }
@@ -35,17 +35,17 @@ public class click : MonoBehaviour
         }
         // Each of the three buttons slides in from the right at its own rate and stops near its
         // own offset; the three staggered speeds give a cascading entrance.
-        if (initX > 20)
+        if (nightX > 20)
         {
-            initX -= 10;
+            nightX -= 10;
         }
-        if (initX0 > 50)
+        if (dayX > 50)
         {
-            initX0 -= 8;
+            dayX -= 8;
         }
-        if (initX1 > 70)
+        if (tipsX > 70)
         {
-            initX1 -= 5;
+            tipsX -= 5;
         }
         // Forces car 0 every frame while this menu is open, so car select always starts on the
         // first car.
@@ -65,23 +65,23 @@ public class click : MonoBehaviour
         
 			// Buttons are centred 120 px above, at and below mid-screen; each click area sits 10
 			// px to the right of its backing texture.
-			GUI.DrawTexture(new Rect( w / 1f - 275+initX, h/2 - 68 -120, 336, 109.6f), menu, ScaleMode.StretchToFill);
-         if ( GUI.Button(new Rect(w / 1f - 275 + initX + 10, h / 2 - 68 -120, 275, 109.6f), "Night", fontStyle) ) { //按钮
+			GUI.DrawTexture(new Rect( w - 275+nightX, h/2 - 68 -120, 336, 109.6f), button, ScaleMode.StretchToFill);
+         if ( GUI.Button(new Rect(w - 275 + nightX + 10, h / 2 - 68 -120, 275, 109.6f), "Night", fontStyle) ) { //按钮
             AS.Play();
-            rand = 0;
+            daytime = 0;
             Application.LoadLevel("chooseacr");
 			
         }
 
-        GUI.DrawTexture(new Rect(w / 1f - 275 + initX0, h / 2 - 68, 336, 109.6f), menu, ScaleMode.StretchToFill);
-        if ( GUI.Button(new Rect(w / 1f - 275 + initX0 + 10, h / 2 - 68, 275, 109.6f), "Day", fontStyle) ) { //按钮
+        GUI.DrawTexture(new Rect(w - 275 + dayX, h / 2 - 68, 336, 109.6f), button, ScaleMode.StretchToFill);
+        if ( GUI.Button(new Rect(w - 275 + dayX + 10, h / 2 - 68, 275, 109.6f), "Day", fontStyle) ) { //按钮
             AS.Play();
-            rand = 1;
+            daytime = 1;
             Application.LoadLevel("chooseacr");
 			
         }
-        GUI.DrawTexture(new Rect( w / 1f - 275 + initX1, h / 2 - 68+120, 336, 109.6f), menu, ScaleMode.StretchToFill);
-        if ( GUI.Button(new Rect(w / 1f - 275 + initX1 + 10, h / 2 - 68+120, 275, 109.6f), "Tips", fontStyle) ) { //按钮
+        GUI.DrawTexture(new Rect( w - 275 + tipsX, h / 2 - 68+120, 336, 109.6f), button, ScaleMode.StretchToFill);
+        if ( GUI.Button(new Rect(w - 275 + tipsX + 10, h / 2 - 68+120, 275, 109.6f), "Tips", fontStyle) ) { //按钮
             AS.Play();
             Application.OpenURL("https://privacy-policy.example/privacy.html");
         }

@@ -144,9 +144,9 @@ public class racingUI : MonoBehaviour {
 
 				}
 
-				// Picks the same first city as startrun: rand 0 is nightcity1 here, while startrun
-				// loads nightcity1 for rand 1.
-				if(click.rand == 0)
+				// Picks the same first city as startrun: click.daytime 0 is nightcity1 here, while
+				// startrun loads nightcity1 for its own rand 1.
+				if(click.daytime == 0)
 					Application.LoadLevel("nightcity1");
 				else
 					Application.LoadLevel("city1a");

@@ -8,7 +8,7 @@ public class MenuTests : GameTest
     public void NightOpensCarSelect()
     {
         Run("frames 45", "tap 1800 400");
-        Assert.Equal(0, click.rand);
+        Assert.Equal(0, click.daytime);
         Assert.Contains("click sound plays silence", Engine.Log);
         Assert.Equal(new[] { "chooseacr" }, Engine.Scenes);
     }
@@ -30,7 +30,7 @@ public class MenuTests : GameTest
         Run("key escape");
         Assert.True(Engine.Quitting);
         Run("tap 1800 520");
-        Assert.Equal(1, click.rand);
+        Assert.Equal(1, click.daytime);
         Assert.Equal(new[] { "chooseacr" }, Engine.Scenes);
     }
 
