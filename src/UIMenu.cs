@@ -17,7 +17,7 @@ using UnityEngine.SocialPlatforms;
             button= GameObject.Find("UI Root (3D)/c");
              cup= (Texture2D)Resources.Load("cup");
              cuppick = PlayerPrefs.GetInt("cuppicks");
-            uplock = PlayerPrefs.GetInt("uplock");
+            unlocked = PlayerPrefs.GetInt("uplock");
         }
        void Update()
         {
@@ -27,9 +27,9 @@ using UnityEngine.SocialPlatforms;
         GameObject button;
         Texture2D cup;
         int cupnum=0;
-        int uplock;
+        int unlocked;
          public static int cuppick;
-        int dex;
+        int labelShift;
     void OnGUI()
     {
         GUIStyle fontStyle = new GUIStyle();  //Output word Settings
@@ -42,23 +42,23 @@ using UnityEngine.SocialPlatforms;
 		// The cup icon is drawn at a fixed pixel position and is not scaled by labs.rx.
 		GUI.DrawTexture(new Rect(10, 30, 78, 68), cup, ScaleMode.StretchToFill);
 
-        // Unlock price per car: car 0 is free, car 1 costs 10, car 2 costs 20; dex nudges the
-        // label right for two-digit prices.
+        // Unlock price per car: car 0 is free, car 1 costs 10, car 2 costs 20; labelShift
+        // nudges the label right for two-digit prices.
         if (selectCar.selected == 0)
         {
             cupnum = 0;
-            dex = 0;
+            labelShift = 0;
         } else if (selectCar.selected == 1)
         {
             cupnum = 10;
-            dex = 6;
+            labelShift = 6;
         }
         else
         {
             cupnum = 20;
-            dex = 6;
+            labelShift = 6;
         }
-        GUI.Button(new Rect(70+dex, 40, 68, 60), " * " + cupnum, fontStyle); //按钮
+        GUI.Button(new Rect(70+labelShift, 40, 68, 60), " * " + cupnum, fontStyle); //按钮
         
         GUI.Button(new Rect(Screen.width-150*labs.rx, 40, 68, 60), "$" + cuppick , fontStyle); //按钮
         // Acts as a frame counter: set to 1 on a failed purchase, so the warning shows for about
@@ -76,16 +76,16 @@ using UnityEngine.SocialPlatforms;
 		
          if (GUI.Button(new Rect(w - 270,h - 80-16, 240, 80), "     ", fontStyle))
         {
-            // uplock holds the highest unlocked index, so buying car 2 also unlocks car 1 without
+            // unlocked holds the highest unlocked index, so buying car 2 also unlocks car 1 without
             // charging for it.
-            if (uplock < selectCar.selected)
+            if (unlocked < selectCar.selected)
             {
-                // Coins and uplock are written to PlayerPrefs straight away, so the purchase
+                // Coins and unlocked are written to PlayerPrefs straight away, so the purchase
                 // survives a restart.
                 if (cupnum <= cuppick)
                 {
-                    uplock = selectCar.selected;
-                    PlayerPrefs.SetInt("uplock", uplock);
+                    unlocked = selectCar.selected;
+                    PlayerPrefs.SetInt("uplock", unlocked);
                     cuppick -= cupnum;
                     PlayerPrefs.SetInt("cuppicks", cuppick);
                 }
@@ -96,7 +96,7 @@ using UnityEngine.SocialPlatforms;
             }
             // This runs after a successful purchase too, so one tap both unlocks the car and
             // starts the race.
-            if (uplock >= selectCar.selected)
+            if (unlocked >= selectCar.selected)
             {
                 // click.daytime picks night (0) or day (1) as the base scene; city2 and city3 are
                 // always loaded on top of it.
