@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class controlmain : MonoBehaviour {
 
-    float initx;
+    float startX;
     public AudioSource AS;
     public AudioSource AS1;
     GameObject gb;
@@ -17,8 +17,8 @@ public class controlmain : MonoBehaviour {
     public float lastSpeed;
 
     public float initalx;
-        public static int soundcontrol;
-    public static int soundcontrol1;
+        public static int boostSoundCooldown;
+    public static int steerSoundCooldown;
         public static int pressflag;
     public int fingerid = -1;
     void Start()
@@ -26,7 +26,7 @@ public class controlmain : MonoBehaviour {
         // initalx is stored but not read here.
         initalx = GameObject.Find("Texturel").transform.position.x;
         look =GameObject.FindWithTag("MainCamera");
-        initx = GameObject.Find("traf_police").transform.position.x;
+        startX = GameObject.Find("traf_police").transform.position.x;
         speedwind = GameObject.FindWithTag("Turbo_fx_speed");
     }
     
@@ -35,7 +35,6 @@ public class controlmain : MonoBehaviour {
     {
         move.moves = 1;
         dx = 0;
-         int flagb=0;
         pressflag = 0;
         // Every frame, movement and dx are reset and then rebuilt from the current touches.
         for (int i = 0; i < Input.touchCount; i++)
@@ -52,12 +51,12 @@ public class controlmain : MonoBehaviour {
                         {
 
                             move.moves = 2;
-                            // soundcontrol acts as a cooldown: AS can be started again only once
+                            // boostSoundCooldown: AS can be started again only once
                             // the counter below has run to 320 frames.
-                            if (soundcontrol == 0)
+                            if (boostSoundCooldown == 0)
                             {
                                 AS.Play();
-                                soundcontrol = 1;
+                                boostSoundCooldown = 1;
                                 if (speedwind != null)
                                 {
                                     speedwind.SetActive(true);
@@ -84,14 +83,13 @@ public class controlmain : MonoBehaviour {
                                 {
                                     fingerid = Input.GetTouch(i).fingerId;
                                 }
-                                flagb = 1;
                                 // Steering follows how the finger moves against the previous
                                 // frame's x. Moving right shifts traf_police by -speed and the
                                 // camera by +dx, and the car is kept within 8 units of its start
                                 // position.
                                 if (lastSpeed < Input.GetTouch(i).position.x)
                                 {
-                                    if (GameObject.Find("traf_police").transform.position.x - (selectCar.selected != 0 ? 0.15f : 0.1f) >= initx - 8)
+                                    if (GameObject.Find("traf_police").transform.position.x - (selectCar.selected != 0 ? 0.15f : 0.1f) >= startX - 8)
                                     {
                                         float speed = -0.1f;
                                         // Cars 1 and 2 steer 1.5 times faster than car 0 (0.15
@@ -123,16 +121,16 @@ public class controlmain : MonoBehaviour {
                                                 speedwind.transform.Translate(0.15f, 0.0f, 0.0f);
                                             }
                                         }
-                                        if (soundcontrol1 == 0)
+                                        if (steerSoundCooldown == 0)
                                         {
                                             AS1.Play();
-                                            soundcontrol1 = 1;
+                                            steerSoundCooldown = 1;
                                         }
                                     }
                                 }
                                 else if (lastSpeed > Input.GetTouch(i).position.x)
                                 {
-                                    if (GameObject.Find("traf_police").transform.position.x + (selectCar.selected != 0 ? 0.15f : 0.1f) <= initx + 8)
+                                    if (GameObject.Find("traf_police").transform.position.x + (selectCar.selected != 0 ? 0.15f : 0.1f) <= startX + 8)
                                     {
                                         float speed = 0.1f;
                                         if (selectCar.selected != 0)
@@ -161,10 +159,10 @@ public class controlmain : MonoBehaviour {
                                                 speedwind.transform.Translate(-0.15f, 0.0f, 0.0f);
                                             }
                                         }
-                                        if (soundcontrol1 == 0)
+                                        if (steerSoundCooldown == 0)
                                         {
                                             AS1.Play();
-                                            soundcontrol1 = 1;
+                                            steerSoundCooldown = 1;
                                         }
                                     }
                                 }
@@ -193,13 +191,13 @@ public class controlmain : MonoBehaviour {
             }
         }
 
-        if (soundcontrol != 0)
+        if (boostSoundCooldown != 0)
         {
-            soundcontrol++;
+            boostSoundCooldown++;
         }
-        if (soundcontrol >= 320)
+        if (boostSoundCooldown >= 320)
         {
-            soundcontrol = 0;
+            boostSoundCooldown = 0;
         }
         if (speedwind != null)
         {
@@ -224,13 +222,13 @@ public class controlmain : MonoBehaviour {
             }
 
         }
-        if (soundcontrol1 != 0)
+        if (steerSoundCooldown != 0)
         {
-            soundcontrol1++;
+            steerSoundCooldown++;
         }
-        if (soundcontrol1 >= 320)
+        if (steerSoundCooldown >= 320)
         {
-            soundcontrol1 = 0;
+            steerSoundCooldown = 0;
         }
     }
 

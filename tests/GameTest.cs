@@ -12,7 +12,7 @@ public abstract class GameTest
     {
         File.Delete(PlayerPrefs.File);
         racingUI.delay = 0;
-        controlmain.soundcontrol = controlmain.soundcontrol1 = 0;
+        controlmain.boostSoundCooldown = controlmain.steerSoundCooldown = 0;
         Host.Begin();
         Engine.Log.Clear();
     }
