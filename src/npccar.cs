@@ -7,15 +7,15 @@ public class npccar : MonoBehaviour {
 	public float runSpeed=0.5f;
 
 	string[] collisionCar = new string[10]; 
-    int flag=-1;
+    int lastRecorded=-1;
     public static int collision;
     public AudioSource AS;
     // Use this for initialization
     void Start () {
 
 	}
-    int loop = 0;
-    int collison = 0;
+    int hits = 0;
+    int sparkFrames = 0;
     public float ratex;
     public float sp = -0.5f;
     // Update is called once per frame
@@ -25,11 +25,11 @@ public class npccar : MonoBehaviour {
 
 		// Every car whose name has been recorded in collisionCar sets the spark position each
 		// frame, and later cars overwrite earlier ones.
-		for (int i = 0; i <= flag; i++) {
+		for (int i = 0; i <= lastRecorded; i++) {
 
 			if (string.Compare(gameObject.name, collisionCar [i]) == 0) {
 				firep.firelocal = transform.position;
-				collison++;
+				sparkFrames++;
 			}
 		}
 
@@ -104,14 +104,14 @@ public class npccar : MonoBehaviour {
 
         transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 
-        loop++;
+        hits++;
 
         // Successive hits cycle sideways drift through -0.5, 0 and 0.5.
-        if (loop % 3 == 0)
+        if (hits % 3 == 0)
         {
             ratex = 0.5f;
         }
-        else if (loop % 3 == 1)
+        else if (hits % 3 == 1)
         {
             ratex = -0.5f;
         }
@@ -125,10 +125,10 @@ public class npccar : MonoBehaviour {
         }
         // Only the first 10 hits record this car's name; after that, further hits are no longer
         // stored.
-        if (flag < 9)
+        if (lastRecorded < 9)
         {
-            flag++;
-            collisionCar[flag] = gameObject.name;
+            lastRecorded++;
+            collisionCar[lastRecorded] = gameObject.name;
         }
 
         firep.firelocal = contact.point;
