@@ -12,7 +12,7 @@ public class racingUI : MonoBehaviour {
 	public static int timeover;
 	private float w;
 	private float h;
-	private int loop;
+	private int frame;
 	public static int delay;
 
 	private Texture2D time;
@@ -53,9 +53,9 @@ public class racingUI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// countdown drops by one only when loop is 0, so once every 40 frames; at 60 fps that is
+		// countdown drops by one only when frame is 0, so once every 40 frames; at 60 fps that is
 		// about one step per second.
-		if (UIMenu.countdown > 0 && loop == 0) {
+		if (UIMenu.countdown > 0 && frame == 0) {
 			UIMenu.countdown--;
 		}
 		// Plays the time warning once when the countdown reaches 10; timeover stays 1 for the rest
@@ -65,9 +65,9 @@ public class racingUI : MonoBehaviour {
 			Soundtime.Play();
 		}
 		Distance += move.moves;
-		loop++;
-		if (loop >= 40) {
-			loop = 0;
+		frame++;
+		if (frame >= 40) {
+			frame = 0;
 		}
 		// delay is 0 while idle; a button sets it to 1 and it then climbs each frame and wraps to
 		// 0 after passing 10.
