@@ -3,7 +3,7 @@ using UnityEngine;
 public class lightcontrol : MonoBehaviour {
 
 	// Use this for initialization
-    UnityEngine.GameObject gb;
+    GameObject gb;
 	void Start () {
         gb = GameObject.Find("traf_police");
     }
