@@ -6,7 +6,7 @@ public class firep : MonoBehaviour
     /// Written by npccar on a collision; the spark effect follows this point, 1 unit higher.
     /// </summary>
     public static Vector3 firelocal=new Vector3(0,0,0);
-    GameObject paraticle;
+    GameObject particle;
     public static int play = 0;
     // Use this for initialization
     void Start()
