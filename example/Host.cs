@@ -29,9 +29,9 @@ public static partial class Host
     /// <summary>Carries out one command and returns the screen of the last frame.</summary>
     public static string Run(string command)
     {
-        string[] w = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
-        switch (w.FirstOrDefault())
+        string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        float F(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
+        switch (words.FirstOrDefault())
         {
             case "frames":
                 for (int i = 0; i < (int)F(1); i++)
@@ -53,15 +53,15 @@ public static partial class Host
                     Engine.Frame();
                 }
                 break;
-            case "key" when w.Length > 1 && w[1] == "escape":
+            case "key" when words.Length > 1 && words[1] == "escape":
                 Input.key = KeyCode.Escape;
                 Engine.Frame();
                 break;
             case "click":
             case "send":
-                bool click = w[0] == "click";
+                bool click = words[0] == "click";
                 Engine.StartNew();
-                GameObject target = GameObject.Find(string.Join(" ", w.Skip(1).Take(w.Length - (click ? 1 : 3))));
+                GameObject target = GameObject.Find(string.Join(" ", words.Skip(1).Take(words.Length - (click ? 1 : 3))));
                 if (target == null)
                     return "no such object\n";
                 Button button = target.GetComponent<Button>();
@@ -69,7 +69,7 @@ public static partial class Host
                     button.onClick.Invoke();
                 else
                     foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour>())
-                        Engine.Send(b, click ? "OnClick" : w[^2], click ? new object[0] : new object[] { w[^1] });
+                        Engine.Send(b, click ? "OnClick" : words[^2], click ? new object[0] : new object[] { words[^1] });
                 Engine.Frame();
                 break;
             default:
