@@ -144,8 +144,8 @@ public class racingUI : MonoBehaviour {
 
 				}
 
-				// Picks the same first city as startrun: click.daytime 0 is nightcity1 here, while
-				// startrun loads nightcity1 for its own rand 1.
+				// Picks the first city as UIMenu's Start does: click.daytime 0 is nightcity1 here,
+				// while startrun loads nightcity1 for its own rand 1.
 				if(click.daytime == 0)
 					Application.LoadLevel("nightcity1");
 				else
